@@ -1,4 +1,4 @@
-namespace VELREVEL.Model
+namespace BI.Model
 {
     public static class LanguageTypeExtensions
     {
@@ -13,7 +13,7 @@ namespace VELREVEL.Model
         /// <summary>
         /// Any value outside the seven languages, including Count, maps to "en".
         /// </summary>
-        public static string LanguageTypeToISOTwoLetterString(LanguageType languageType)
+        public static string LanguageTypeToISOTwoLetterString(this LanguageType languageType)
         {
             return languageType switch
             {
@@ -51,7 +51,7 @@ namespace VELREVEL.Model
         /// Takes the language's own native name. Matching is exact and case-sensitive. Unknown,
         /// empty or null input gives English.
         /// </summary>
-        public static LanguageType StringToLangugeType(string language)
+        public static LanguageType StringToLangugeType(this string language)
         {
             return language switch
             {

@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace VELREVEL.Model
+namespace BI.Model
 {
     public class ProductFamily
     {

@@ -1,4 +1,4 @@
-namespace VELREVEL.Model
+namespace BI.Model
 {
     public class ProductGroup
     {

@@ -1,4 +1,4 @@
-namespace VELREVEL.Model
+namespace BI.Model
 {
     /// <summary>
     /// The values are fixed at construction. Enabled is stored as given, and Server, Port and

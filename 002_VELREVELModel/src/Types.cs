@@ -1,4 +1,4 @@
-namespace VELREVEL.Model
+namespace BI.Model
 {
     /// <summary>
     /// Language type
@@ -36,7 +36,11 @@ namespace VELREVEL.Model
         /// <summary>
         /// Number of languages available
         /// </summary>
-        Count
+        Count,
+        /// <summary>
+        /// The program's default language, also given for a missing or unknown language code
+        /// </summary>
+        ProgramDefault = English
     };
 
     /// <summary>

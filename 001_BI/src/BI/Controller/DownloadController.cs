@@ -12,6 +12,11 @@ namespace BI.Controller
     {
         public string ConfigurationXmlUrl { get; }
 
+        /// <summary>
+        /// The roaming folder that holds the current configuration.xml and its version file.
+        /// </summary>
+        public static string AppDataIMPath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PRIVIVEX", "BIMcollabInstaller");
+
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
         private BackgroundWorker downloadBackgroundWorker;
@@ -49,7 +54,7 @@ namespace BI.Controller
             this.configurationFileName = "configuration.xml";
             this.applicationPath = AppDomain.CurrentDomain.BaseDirectory;
             this.applicationDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            this.appDataIMPath = Path.Combine(this.applicationDataPath, "PRIVIVEX", "BIMcollabInstaller");
+            this.appDataIMPath = AppDataIMPath;
 
             // The event, worker and completion handler must exist before CheckForUpdates, which
             // downloads.

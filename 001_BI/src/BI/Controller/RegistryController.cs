@@ -185,20 +185,20 @@ namespace BI.Controller
         /// <summary>
         /// An entry matches only when its DisplayName contains the name and either the search is
         /// for Zoom or the name also contains "BCF Manager". The first matching entry decides the
-        /// result: a version mismatch returns NotInstalled immediately, without checking later
+        /// result: a version mismatch returns PrerequisitesNotInstalled at once, without checking later
         /// entries.
         /// </summary>
         private static InstallationStatusType FindInRegistry(string registryName, string registryVersion, string registryPath, bool isZoom)
         {
             if (!OperatingSystem.IsWindows())
             {
-                return InstallationStatusType.NotInstalled;
+                return InstallationStatusType.PrerequisitesNotInstalled;
             }
 
             string[]? subKeys = Registry.LocalMachine.OpenSubKey(registryPath)?.GetSubKeyNames();
             if (subKeys == null)
             {
-                return InstallationStatusType.NotInstalled;
+                return InstallationStatusType.PrerequisitesNotInstalled;
             }
 
             foreach (string subKey in subKeys)
@@ -219,15 +219,15 @@ namespace BI.Controller
                 {
                     if (!isMatch)
                     {
-                        return InstallationStatusType.NotInstalled;
+                        return InstallationStatusType.PrerequisitesNotInstalled;
                     }
 
-                    return InstallationStatusType.Installed;
+                    return InstallationStatusType.UpToDate;
                 }
 
             }
 
-            return InstallationStatusType.NotInstalled;
+            return InstallationStatusType.PrerequisitesNotInstalled;
         }
 
         /// <summary>

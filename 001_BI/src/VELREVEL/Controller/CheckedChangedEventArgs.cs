@@ -1,6 +1,6 @@
 using System;
 
-namespace VELREVEL.Controller
+namespace BI.Controller
 {
     /// <summary>
     /// Carries which named checkbox changed and its new checked state.

@@ -1,4 +1,4 @@
-namespace VELREVEL.Controller
+namespace BI.Controller
 {
     /// <summary>
     /// Running checksum over low bytes; Clear must be called first to set the starting key values.

@@ -1,7 +1,7 @@
-using VELREVEL.Model;
+using BI.Model;
 using System;
 
-namespace VELREVEL.Controller
+namespace BI.Controller
 {
     public static class DecryptionHelper
     {

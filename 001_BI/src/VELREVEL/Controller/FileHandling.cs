@@ -2,7 +2,7 @@ using System;
 using NLog;
 using System.IO;
 
-namespace VELREVEL.Controller
+namespace BI.Controller
 {
     /// <summary>
     /// Each helper logs failures instead of throwing, so callers cannot tell whether an operation

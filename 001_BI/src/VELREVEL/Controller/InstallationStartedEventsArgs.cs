@@ -1,4 +1,4 @@
-namespace VELREVEL.Controller
+namespace BI.Controller
 {
     /// <summary>
     /// Carries the install path chosen when installation starts.
