@@ -35,7 +35,7 @@ namespace BI.View.WinForms
                 LanguageType.Spanish => Resources.JaltaTraTermsConditionsEs,
                 LanguageType.French => Resources.JaltaTraTermsConditionsFr,
                 LanguageType.Dutch => Resources.JaltaTraTermsConditionsNl,
-                LanguageType.Portuguese => Resources.JaltaTraTermsConditionsPt,
+                LanguageType.Portugese => Resources.JaltaTraTermsConditionsPt,
                 LanguageType.Japanese => Resources.JaltaTraTermsConditionsJa,
                 _ => Resources.JaltaTraTermsConditionsEn,
             };
@@ -54,11 +54,11 @@ namespace BI.View.WinForms
             // At 100% and 125% the 64x64 image is used, and so is any unlisted scale.
             pictureBox.Image = ScalingController.ScaleDpiEnum switch
             {
-                ScalingController.Scales.Percent100 => Resources.JaltaTra_64x64,
-                ScalingController.Scales.Percent125 => Resources.JaltaTra_64x64,
-                ScalingController.Scales.Percent150 => Resources.JaltaTra_86x86,
-                ScalingController.Scales.Percent175 => Resources.JaltaTra_100x100,
-                ScalingController.Scales.Percent200 => Resources.JaltaTra_128x128,
+                ScalingController.Scales.Scale100 => Resources.JaltaTra_64x64,
+                ScalingController.Scales.Scale125 => Resources.JaltaTra_64x64,
+                ScalingController.Scales.Scale150 => Resources.JaltaTra_86x86,
+                ScalingController.Scales.Scale175 => Resources.JaltaTra_100x100,
+                ScalingController.Scales.Scale200 => Resources.JaltaTra_128x128,
                 _ => Resources.JaltaTra_64x64,
             };
         }

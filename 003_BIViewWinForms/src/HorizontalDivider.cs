@@ -37,11 +37,11 @@ namespace BI.View.WinForms
             // row to sit beside the text. Unlisted scales keep the designer's value of 7.
             int height = ScalingController.ScaleDpiEnum switch
             {
-                ScalingController.Scales.Percent100 => 7,
-                ScalingController.Scales.Percent125 => 10,
-                ScalingController.Scales.Percent150 => 12,
-                ScalingController.Scales.Percent175 => 14,
-                ScalingController.Scales.Percent200 => 16,
+                ScalingController.Scales.Scale100 => 7,
+                ScalingController.Scales.Scale125 => 10,
+                ScalingController.Scales.Scale150 => 12,
+                ScalingController.Scales.Scale175 => 14,
+                ScalingController.Scales.Scale200 => 16,
                 _ => 7,
             };
 

@@ -218,13 +218,13 @@ public partial class MainForm : Form
         // Select the appropriate help URL based on current language
         string needHelpUrl = LanguageController.CurrentLanguage switch
         {
-            LanguageType.De => Properties.Resources.NeedHelpDe,
-            LanguageType.En => Properties.Resources.NeedHelpEn,
-            LanguageType.Es => Properties.Resources.NeedHelpEs,
-            LanguageType.Fr => Properties.Resources.NeedHelpFr,
-            LanguageType.Nl => Properties.Resources.NeedHelpNl,
-            LanguageType.Pt => Properties.Resources.NeedHelpPt,
-            LanguageType.Ja => Properties.Resources.NeedHelpJa,
+            LanguageType.German => Properties.Resources.NeedHelpDe,
+            LanguageType.English => Properties.Resources.NeedHelpEn,
+            LanguageType.Spanish => Properties.Resources.NeedHelpEs,
+            LanguageType.French => Properties.Resources.NeedHelpFr,
+            LanguageType.Dutch => Properties.Resources.NeedHelpNl,
+            LanguageType.Portugese => Properties.Resources.NeedHelpPt,
+            LanguageType.Japanese => Properties.Resources.NeedHelpJa,
             _ => Properties.Resources.NeedHelpEn
         };
 

@@ -96,7 +96,6 @@ namespace BI.View.WinForms
                 startViewController = new StartViewController(productFamilyStore);
                 progressViewController = new ProgressViewController(productFamilyStore, showUpdateInformation);
 
-                Application.SetHighDpiMode(HighDpiMode.SystemAware);
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
 

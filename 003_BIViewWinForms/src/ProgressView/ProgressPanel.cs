@@ -156,7 +156,7 @@ public class ProgressPanel : UserControl, IProgressView
             LanguageType.Spanish => Resources.BannerEs,
             LanguageType.French => Resources.BannerFr,
             LanguageType.Dutch => Resources.BannerNl,
-            LanguageType.Portuguese => Resources.BannerPt,
+            LanguageType.Portugese => Resources.BannerPt,
             LanguageType.Japanese => Resources.BannerJa,
             _ => Resources.BannerEn,
         };
@@ -172,7 +172,7 @@ public class ProgressPanel : UserControl, IProgressView
             LanguageType.Spanish => Resources.JaltaTraInstallerEs,
             LanguageType.French => Resources.JaltaTraInstallerFr,
             LanguageType.Dutch => Resources.JaltaTraInstallerNl,
-            LanguageType.Portuguese => Resources.JaltaTraInstallerPt,
+            LanguageType.Portugese => Resources.JaltaTraInstallerPt,
             LanguageType.Japanese => Resources.JaltaTraInstallerJa,
             _ => Resources.JaltaTraInstallerEn,
         };
@@ -281,12 +281,12 @@ public class ProgressPanel : UserControl, IProgressView
         var widthPad = 4;
         switch (ScalingController.ScaleDpiEnum)
         {
-            case ScalingController.Scales.Dpi96Scale100:
+            case ScalingController.Scales.Scale100:
                 btnSize = new Size(75, 23);
                 widthPad = 4;
                 widthPadOffset = 168;
                 break;
-            case ScalingController.Scales.Dpi125Scale125:
+            case ScalingController.Scales.Scale125:
                 btnSize = new Size(93, 27);
                 widthPad = 17;
                 widthPadOffset = 173;
@@ -294,19 +294,19 @@ public class ProgressPanel : UserControl, IProgressView
                 // keeps the designer height of 240.
                 this.pictureBoxBanner.Size = new Size(this.pictureBoxBanner.Size.Width, 272);
                 break;
-            case ScalingController.Scales.Dpi150Scale150:
+            case ScalingController.Scales.Scale150:
                 btnSize = new Size(112, 35);
                 widthPad = 17;
                 widthPadOffset = 211;
                 this.pictureBoxBanner.Size = new Size(this.pictureBoxBanner.Size.Width, 331);
                 break;
-            case ScalingController.Scales.Dpi175Scale175:
+            case ScalingController.Scales.Scale175:
                 btnSize = new Size(130, 40);
                 widthPad = 14;
                 widthPadOffset = 229;
                 this.pictureBoxBanner.Size = new Size(this.pictureBoxBanner.Size.Width, 380);
                 break;
-            case ScalingController.Scales.Dpi200Scale200:
+            case ScalingController.Scales.Scale200:
                 btnSize = new Size(150, 40);
                 widthPad = 24;
                 widthPadOffset = 256;

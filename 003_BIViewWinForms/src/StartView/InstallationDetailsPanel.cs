@@ -59,7 +59,7 @@ namespace BI.View.WinForms.StartView
                             // An item is pre-ticked only when it is selected, its prerequisites
                             // are met and it is not yet installed. An installed product appears
                             // unticked but still enabled.
-                            bool isChecked = sp.IsChecked && sp.PrerequisitesFullfilled && sp.InstallationStatusType == InstallationStatusType.NotInstalled;
+                            bool isChecked = sp.IsChecked && sp.PrerequisitesFullfilled && sp.InstallationStatusType == InstallationStatusType.PrerequisitesNotInstalled;
                             InstallationDetailsItem newItem = new InstallationDetailsItem
                             {
                                 ItemCheckboxText = sp.Name[lang],

@@ -292,7 +292,7 @@ namespace BI.View.WinForms.StartView
 
             switch (ScalingController.ScaleDpiEnum)
             {
-                case ScalingController.Scales._100:
+                case ScalingController.Scales.Scale100:
                     marginCustomize = new Padding(3, 0, 3, 6);
                     buttonInstallSize = new Size(130, 25);
                     marginButtonInstall = new Padding(3, 0, 4, 0);
@@ -302,7 +302,7 @@ namespace BI.View.WinForms.StartView
                     // shifts it again.
                     buttonSettings.Location = new Point(buttonSettingsLocation.X, buttonSettingsLocation.Y + 1);
                     break;
-                case ScalingController.Scales._125:
+                case ScalingController.Scales.Scale125:
                     marginCustomize = new Padding(3, 0, 3, 6);
                     buttonInstallSize = new Size(200, 27);
                     marginButtonInstall = new Padding(3, 7, 3, 0);
@@ -312,7 +312,7 @@ namespace BI.View.WinForms.StartView
                     buttonSettings.Size = new Size(buttonSettingsWidth, buttonSettingsWidth);
                     buttonSettings.Location = new Point(buttonSettingsLocation.X + 2, buttonSettingsLocation.Y + 1);
                     break;
-                case ScalingController.Scales._150:
+                case ScalingController.Scales.Scale150:
                     marginCustomize = new Padding(3, 0, 3, 5);
                     buttonInstallSize = new Size(230, 35);
                     marginButtonInstall = new Padding(3, 16, 0, 0);
@@ -320,7 +320,7 @@ namespace BI.View.WinForms.StartView
                     buttonSettings.Size = new Size(buttonSettingsWidth - 3, buttonSettingsWidth - 3);
                     buttonSettings.Location = new Point(buttonSettingsLocation.X + 8, buttonSettingsLocation.Y + 1);
                     break;
-                case ScalingController.Scales._200:
+                case ScalingController.Scales.Scale200:
                     marginCustomize = new Padding(3, 0, 3, 4);
                     buttonInstallSize = new Size(280, 40);
                     marginButtonInstall = new Padding(3, 16, 0, 0);
@@ -329,7 +329,7 @@ namespace BI.View.WinForms.StartView
                     buttonSettings.Location = new Point(buttonSettingsLocation.X + 14, buttonSettingsLocation.Y + 1);
                     break;
 
-                case ScalingController.Scales._250:
+                case ScalingController.Scales.Scale250:
                     marginCustomize = new Padding(3, 0, 3, 7);
                     buttonInstallSize = new Size(300, 40);
                     marginButtonInstall = new Padding(3, 20, 0, 0);
@@ -404,7 +404,7 @@ namespace BI.View.WinForms.StartView
                             // At 100 % the bottom margin of a hidden group is left out, unless the
                             // whole family is hidden. The example group then adds 42 instead of
                             // 45.
-                            size += ScalingController.ScaleDpiEnum == ScalingController.Scales._100 && !allHidden ? 0 : productGroupPanel.Margin.Bottom;
+                            size += ScalingController.ScaleDpiEnum == ScalingController.Scales.Scale100 && !allHidden ? 0 : productGroupPanel.Margin.Bottom;
                             size += productGroupPanel.Padding.Top;
                         }
                     }
@@ -423,19 +423,19 @@ namespace BI.View.WinForms.StartView
             string scaleString;
             switch (ScalingController.ScaleDpiEnum)
             {
-                case ScalingController.Scales._100:
+                case ScalingController.Scales.Scale100:
                     scaleString = "_20";
                     break;
-                case ScalingController.Scales._125:
+                case ScalingController.Scales.Scale125:
                     scaleString = "_24";
                     break;
-                case ScalingController.Scales._150:
+                case ScalingController.Scales.Scale150:
                     scaleString = "_24";
                     break;
-                case ScalingController.Scales._200:
+                case ScalingController.Scales.Scale200:
                     scaleString = "_32";
                     break;
-                case ScalingController.Scales._250:
+                case ScalingController.Scales.Scale250:
                     scaleString = "_32";
                     break;
                 default:
@@ -492,9 +492,9 @@ namespace BI.View.WinForms.StartView
         /// </summary>
         private static StatusLabelColor ToStatusLabelColor(InstallationStatusType installationStatusType) => installationStatusType switch
         {
-            InstallationStatusType.Already_Installed => StatusLabelColor.Green,
-            InstallationStatusType.Update_Available => StatusLabelColor.Orange,
-            InstallationStatusType.Unsupported => StatusLabelColor.Grey,
+            InstallationStatusType.UpToDate => StatusLabelColor.Green,
+            InstallationStatusType.UpdateAvailable => StatusLabelColor.Orange,
+            InstallationStatusType.PrerequisitesNotInstalled => StatusLabelColor.Grey,
             _ => StatusLabelColor.Black
         };
 

@@ -15,7 +15,9 @@ namespace BI.Controller
             Scale125,
             Scale150,
             Scale175,
-            Scale200
+            Scale200,
+            Scale225,
+            Scale250
         }
 
         public static Scales ScaleDpiEnum { get; private set; } = Scales.Scale100;
