@@ -118,7 +118,7 @@ namespace BI.Tests
             LanguageController.CurrentLanguage = LanguageType.German;
             try
             {
-                RecordingProgressView view = Run(new RecordingProgressView(), false, zoomFolder, Product("A", prefix + "a"), Product("Zoom", prefix + "zoom", registryName: "JaltaTra Zoom"));
+                RecordingProgressView view = Run(new RecordingProgressView(), false, zoomFolder + "\\", Product("A", prefix + "a"), Product("Zoom", prefix + "zoom", registryName: "JaltaTra Zoom"));
 
                 Assert.Equal(new[] { "a.exe /exenoui /qn /exelang 1031", $"zoom.exe /exenoui /qn /exelang 1031 APPDIR={zoomFolder}" }, InstallLog());
                 Assert.True(File.Exists(Path.Combine(zoomFolder, "installed.txt")));

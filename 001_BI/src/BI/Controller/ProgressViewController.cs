@@ -160,7 +160,8 @@ namespace BI.Controller
             string arguments = $"/exenoui /qn /exelang {LanguageTypeExtensions.LangugeTypeToAdvancedInstallerLanguageCode(LanguageController.CurrentLanguage)}";
             if (product.RegistryName == JALTATRA_ZOOM)
             {
-                arguments += $" APPDIR=\"{zoomInstallationPath}\"";
+                // A trailing backslash would escape the closing quote.
+                arguments += $" APPDIR=\"{zoomInstallationPath.TrimEnd('\\')}\"";
             }
 
             try
