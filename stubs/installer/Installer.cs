@@ -1,7 +1,7 @@
 // Stand-in for the products' setup programs (EXE packages that take /exenoui /qn /exelang and
 // APPDIR), which can't be had here. It appends its own file name and its arguments to
-// installs.log beside it and prints that path, creates the folder APPDIR names with a file in it,
-// pauses a second so the progress can be seen, and exits 0.
+// installs.log beside it and prints that path, creates the folder APPDIR names with a file in it
+// (a Windows path below its own folder), pauses a second so the progress can be seen, and exits 0.
 
 internal static class Installer
 {
@@ -15,6 +15,8 @@ internal static class Installer
         string? appDir = args.FirstOrDefault(a => a.StartsWith("APPDIR="))?.Substring("APPDIR=".Length);
         if (!string.IsNullOrEmpty(appDir))
         {
+            // A Windows path such as the program's default C:\… lands below this folder.
+            appDir = Path.Combine(Path.GetDirectoryName(self), appDir.Replace('\\', '/'));
             Directory.CreateDirectory(appDir);
             File.WriteAllText(Path.Combine(appDir, "installed.txt"), Path.GetFileName(self));
         }
