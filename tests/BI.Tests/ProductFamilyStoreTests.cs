@@ -48,6 +48,8 @@ namespace BI.Tests
             Assert.Equal(new[] { true, false, false }, products.Select(p => p.IsChecked));
 
             store.SetProductCheckState("A", false);
+            // A ticked product whose host is missing does not keep its group checked.
+            store.SetProductCheckState("B", true);
             store.UpdateProductGroupPanelsCheckedStates(store.ProductFamilies);
             Assert.False(group.IsChecked);
 

@@ -26,11 +26,15 @@ namespace BI.Controller
             }
         }
 
+        /// <summary>
+        /// A group counts as checked while one of its products whose prerequisites are met is, the
+        /// rule StartPanel shows a new group panel by.
+        /// </summary>
         public void UpdateProductGroupPanelsCheckedStates(List<ProductFamily> productFamilies)
         {
             foreach (ProductGroup productGroup in productFamilies.SelectMany(f => f.ProductGroups))
             {
-                productGroup.IsChecked = productGroup.AnyProductIsChecked();
+                productGroup.IsChecked = !productGroup.AllEnabledUnchecked();
             }
         }
 
