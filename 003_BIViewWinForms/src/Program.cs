@@ -51,7 +51,7 @@ namespace BI.View.WinForms
 
                 var baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
 
-                var setLogLevelProcess = Process.Start(new ProcessStartInfo($"\"{baseDirectory}Updater.exe\"", $"/set loglevel Error|Debug")
+                using var setLogLevelProcess = Process.Start(new ProcessStartInfo($"\"{baseDirectory}Updater.exe\"", $"/set loglevel Error|Debug")
                 {
                     CreateNoWindow = true,
                 });

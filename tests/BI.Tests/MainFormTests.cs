@@ -85,5 +85,18 @@ namespace BI.Tests
             Assert.Equal("BCF Manager Add-ons", All(mainForm).OfType<ProductFamilyPanel>().Last().Text);
             Assert.Equal(("BCF Manager für Revit", "Revit nicht installiert"), (GroupPanels[1].ProductGroupName, GroupPanels[1].StatusLabelText));
         }
+
+        [Fact]
+        public void CustomizeListsEveryProductOfTheCheckedGroupsOnce()
+        {
+            ProductFamilyStore store = StoreOf(Configuration(Group("Tools", true,
+                Enumerable.Range(1, 28).Select(i => Product($"P{i}", "http://localhost/p")).ToArray())));
+            using var panel = new InstallationDetailsPanel();
+
+            panel.SetPanel(store.ProductFamilies);
+            panel.ChangeLanguage(store.ProductFamilies);
+
+            Assert.Equal(28, All(panel).OfType<InstallationDetailsItem>().Count());
+        }
     }
 }

@@ -232,7 +232,7 @@ public class ProgressPanel : UserControl, IProgressView
             : SystemColors.ControlLight;
 
     private void ButtonFinish_EnabledChanged(object sender, EventArgs e) =>
-        this.buttonFinish.FlatAppearance.BorderColor = this.buttonBack.Enabled
+        this.buttonFinish.FlatAppearance.BorderColor = this.buttonFinish.Enabled
             ? SystemColors.ControlText
             : SystemColors.ControlLight;
 

@@ -41,10 +41,11 @@ namespace BI.View.WinForms.StartView
 
         public void SetPanel(List<ProductFamily> productFamilies)
         {
+            // The old items are disposed as well as removed, so their handles are released.
+            foreach (Control item in flowLayoutPanel.Controls.Cast<Control>().ToList()) { item.Dispose(); }
             if (flowLayoutPanel.Controls.Count > 0) { flowLayoutPanel.Controls.Clear(); }
 
-            Control[] controls = new Control[27];
-            int index = 0;
+            List<Control> controls = new List<Control>();
             LanguageType lang = LanguageController.CurrentLanguage;
             foreach (var productFamily in productFamilies)
             {
@@ -73,8 +74,7 @@ namespace BI.View.WinForms.StartView
                             // raises no event to listeners.
                             newItem.CheckedChanged += Item_CheckedChanged;
 
-                            controls[index] = newItem;
-                            index++;
+                            controls.Add(newItem);
                         }
                     }
                 }
@@ -82,7 +82,7 @@ namespace BI.View.WinForms.StartView
 
             // All items are added in one batch with a single layout pass.
             flowLayoutPanel.SuspendLayout();
-            flowLayoutPanel.Controls.AddRange(controls);
+            flowLayoutPanel.Controls.AddRange(controls.ToArray());
             flowLayoutPanel.ResumeLayout();
             labelInstallationDetails.Text = LanguageController.LabelInstallationDetailsTranslations[lang];
 

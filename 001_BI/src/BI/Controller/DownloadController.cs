@@ -83,6 +83,7 @@ namespace BI.Controller
             if (disposing)
             {
                 webClient?.Dispose();
+                downloadBackgroundWorker?.Dispose();
             }
         }
 
@@ -105,14 +106,15 @@ namespace BI.Controller
                 string oldUpdateFilePath = Path.Combine(this.appDataIMPath, this.updateFileName);
                 string newUpdateFilePath = Path.Combine(this.appDataIMPath, newUpdateFileName);
 
-                // Only a newer server version replaces the stored version file and fetches
-                // configuration.xml.
+                // Only a newer server version fetches configuration.xml, and only a fetched one
+                // replaces the stored version file, so a failed fetch is tried again next time.
                 if (CompareConfigurationFiles(oldUpdateFilePath, newUpdateFilePath))
                 {
-                    FileHandling.TryMoveFile(newUpdateFilePath, oldUpdateFilePath);
-
                     // download Configuration file from the web
-                    DownloadFile(this.ConfigurationXmlUrl, this.appDataIMPath, this.configurationFileName, 3000);
+                    if (DownloadFile(this.ConfigurationXmlUrl, this.appDataIMPath, this.configurationFileName, 3000))
+                    {
+                        FileHandling.TryMoveFile(newUpdateFilePath, oldUpdateFilePath);
+                    }
                 }
 
                 FileHandling.TryDeleteFile(newUpdateFilePath);
@@ -236,7 +238,7 @@ namespace BI.Controller
             // time.
             if (!this.downloadResetEvent.WaitOne(timeout))
             {
-                FileHandling.TryDeleteFile(filePath);
+                FileHandling.TryDeleteFile(filePathTemp);
                 this.webClient.CancelAsync();
                 this.downloadBackgroundWorker.CancelAsync();
                 return false;

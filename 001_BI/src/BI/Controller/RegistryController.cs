@@ -68,7 +68,7 @@ namespace BI.Controller
             };
             // The key may not exist yet, so every read below is null-conditional and falls through
             // to the culture fallback.
-            RegistryKey? key = Registry.CurrentUser.OpenSubKey(REG_PATH_PRIVIVEX);
+            using RegistryKey? key = Registry.CurrentUser.OpenSubKey(REG_PATH_PRIVIVEX);
             // A missing or unrecognised code maps to ProgramDefault, which means "not set" here
             // and moves the search on.
             LanguageType languageType = LanguageTypeExtensions.ISOTwoLetterStringToLanguageType(key?.GetValue("BI_Language")?.ToString());
@@ -159,7 +159,7 @@ namespace BI.Controller
                 return new ProxyData(false, string.Empty, 0, string.Empty, string.Empty);
             }
 
-            RegistryKey? key = Registry.CurrentUser.OpenSubKey(REG_PATH_PRIVIVEX);
+            using RegistryKey? key = Registry.CurrentUser.OpenSubKey(REG_PATH_PRIVIVEX);
             bool proxyEnabled = key?.GetValue(PROXY_ENABLED)?.ToString() == "1";
             // The stored password is read as text and passed through DecryptionHelper before use.
             string proxyPassword = DecryptionHelper.Decrypt(key?.GetValue(PROXY_PASSWORD)?.ToString());
@@ -195,7 +195,8 @@ namespace BI.Controller
                 return InstallationStatusType.PrerequisitesNotInstalled;
             }
 
-            string[]? subKeys = Registry.LocalMachine.OpenSubKey(registryPath)?.GetSubKeyNames();
+            using RegistryKey? uninstallKey = Registry.LocalMachine.OpenSubKey(registryPath);
+            string[]? subKeys = uninstallKey?.GetSubKeyNames();
             if (subKeys == null)
             {
                 return InstallationStatusType.PrerequisitesNotInstalled;
@@ -203,10 +204,11 @@ namespace BI.Controller
 
             foreach (string subKey in subKeys)
             {
-                string? displayName = Registry.LocalMachine.OpenSubKey(registryPath + subKey)?.GetValue(DISPLAY_NAME)?.ToString();
+                using RegistryKey? key = Registry.LocalMachine.OpenSubKey(registryPath + subKey);
+                string? displayName = key?.GetValue(DISPLAY_NAME)?.ToString();
                 if (displayName == null)
                     continue;
-                string? displayVersion = Registry.LocalMachine.OpenSubKey(registryPath + subKey)?.GetValue(DISPLAY_VERSION)?.ToString();
+                string? displayVersion = key.GetValue(DISPLAY_VERSION)?.ToString();
 
                 // The version is compared as a whole string, ignoring case, so "1.2" and "1.2.0"
                 // do not match.
@@ -254,7 +256,8 @@ namespace BI.Controller
                 return string.Empty;
             }
 
-            string[]? subKeys = Registry.LocalMachine.OpenSubKey(registryPath)?.GetSubKeyNames();
+            using RegistryKey? uninstallKey = Registry.LocalMachine.OpenSubKey(registryPath);
+            string[]? subKeys = uninstallKey?.GetSubKeyNames();
             if (subKeys == null)
             {
                 return string.Empty;
@@ -263,12 +266,13 @@ namespace BI.Controller
             bool isArchicad = prerequisiteDisplayName.Contains(ARCHICAD);
             foreach (string subKey in subKeys)
             {
-                string? displayName = Registry.LocalMachine.OpenSubKey(registryPath + subKey)?.GetValue(DISPLAY_NAME)?.ToString();
+                using RegistryKey? key = Registry.LocalMachine.OpenSubKey(registryPath + subKey);
+                string? displayName = key?.GetValue(DISPLAY_NAME)?.ToString();
                 if (displayName == null)
                     continue;
 
-                string? installLocation = Registry.LocalMachine.OpenSubKey(registryPath + subKey)?.GetValue(INSTALL_LOCATION)?.ToString();
-                bool isMsiInstaller = Registry.LocalMachine.OpenSubKey(registryPath + subKey)?.GetValue(WINDOWS_INSTALLER) != null;
+                string? installLocation = key.GetValue(INSTALL_LOCATION)?.ToString();
+                bool isMsiInstaller = key.GetValue(WINDOWS_INSTALLER) != null;
                 bool match = equals
                     ? string.Compare(displayName, prerequisiteDisplayName, StringComparison.OrdinalIgnoreCase) == 0
                     : displayName.Contains(prerequisiteDisplayName);

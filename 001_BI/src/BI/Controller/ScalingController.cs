@@ -36,14 +36,14 @@ namespace BI.Controller
             uint dpi = GetMonitorDpi(handle);
 
             // Thresholds are 96 dpi times 1.25, 1.5, 1.75 and 2. Below 120, including the 0
-            // returned on failure, the previous value is kept rather than reset to Scale100.
+            // returned on failure, the scale is Scale100.
             ScaleDpiEnum = dpi switch
             {
                 >= 192 => Scales.Scale200,
                 >= 168 => Scales.Scale175,
                 >= 144 => Scales.Scale150,
                 >= 120 => Scales.Scale125,
-                _ => ScaleDpiEnum
+                _ => Scales.Scale100
             };
         }
 
